@@ -1,0 +1,218 @@
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Drawing.Text;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using Zalbemex.Tools.FontReports;
+
+namespace Zalbemex.Tools.FontReports.Tests
+{
+	public class MainWindowTests : IDisposable
+	{
+		private static readonly string ConfigPath = Path.Combine(Path.GetDirectoryName(typeof(MainWindow).Assembly.Location), "config.xml");
+		private readonly byte[] shippedConfig = File.ReadAllBytes(ConfigPath);
+		private readonly MainWindow window = new MainWindow();
+
+		public MainWindowTests()
+		{
+			// Show raises Load, as Application.Run does.
+			window.Show();
+			Application.DoEvents();
+		}
+
+		public void Dispose()
+		{
+			// Under Mono, disposing a shown window raises Closing, which writes config.xml.
+			window.Dispose();
+			File.WriteAllBytes(ConfigPath, shippedConfig);
+		}
+
+		private T Field<T>(string name, MainWindow from = null)
+		{
+			return (T)typeof(MainWindow).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(from ?? window);
+		}
+
+		private void Click(string menu)
+		{
+			Field<MenuItem>(menu).PerformClick();
+			Application.DoEvents();
+		}
+
+		private FontReportView Result { get { return Field<FontReportView>("result"); } }
+		private ListView FontList { get { return Field<ListView>("fontList"); } }
+		private string Status { get { return Field<StatusBar>("statusBar").Text; } }
+
+		// Checks the first fonts, sets the sizes and styles, and generates the report.
+		private void Generate(int fonts, decimal from, decimal to, decimal step, params string[] styles)
+		{
+			for (int i = 0; i < fonts; i++)
+			{
+				FontList.Items[i].Checked = true;
+			}
+			Field<NumericUpDown>("fontSizeFrom").Value = from;
+			Field<NumericUpDown>("fontSizeTo").Value = to;
+			Field<NumericUpDown>("fontSizeStep").Value = step;
+			foreach (string style in new[] { "regular", "bold", "italic", "bolditalic" })
+			{
+				Field<CheckBox>(style).Checked = styles.Contains(style);
+			}
+			Field<TextBox>("textInput").Text = "Sample";
+			Click("executeMenu");
+		}
+
+		private string[] Headings()
+		{
+			return Result.Text.Split('\n').Where(line => line.EndsWith(")")).ToArray();
+		}
+
+		[Fact]
+		public void StartAppliesShippedSettingsAndListsRegularFamilies()
+		{
+			int regularFamilies = new InstalledFontCollection().Families.Count(f => f.IsStyleAvailable(FontStyle.Regular));
+
+			Assert.Equal("MM Font Reports", window.Text);
+			Assert.Equal("ここに文字を入力", Field<TextBox>("textInput").Text);
+			Assert.Equal(30m, Field<NumericUpDown>("fontSizeFrom").Value);
+			Assert.True(Field<CheckBox>("regular").Checked);
+			Assert.False(Field<CheckBox>("bold").Checked);
+			Assert.Equal(195, Field<ColumnHeader>("fontNameHeader").Width);
+			Assert.Equal(regularFamilies, FontList.Items.Count);
+			Assert.True(FontList.Items[0].Selected);
+			Assert.Equal(regularFamilies + " 個のフォント", Status);
+		}
+
+		[Fact]
+		public void ExitKeepsSettingsForTheNextStart()
+		{
+			Field<TextBox>("textInput").Text = "kept";
+			Field<NumericUpDown>("fontSizeTo").Value = 42;
+			Field<CheckBox>("italic").Checked = true;
+			Click("useFontMenu");
+			Click("exitMenu");
+
+			using (MainWindow next = new MainWindow())
+			{
+				next.Show();
+				Assert.Equal("kept", Field<TextBox>("textInput", next).Text);
+				Assert.Equal(42m, Field<NumericUpDown>("fontSizeTo", next).Value);
+				Assert.True(Field<CheckBox>("italic", next).Checked);
+				Assert.True(Field<MenuItem>("useFontMenu", next).Checked);
+			}
+		}
+
+		[Fact]
+		public void ReloadRefillsTheListAndSelectsTheFirstFont()
+		{
+			FontList.Items[0].Selected = false;
+			FontList.Items[1].Selected = true;
+			FontList.Items[1].Checked = true;
+
+			Click("reloadMenu");
+
+			Assert.True(FontList.Items[0].Selected);
+			Assert.Empty(FontList.CheckedItems);
+			Assert.Equal(FontList.Items.Count + " 個のフォント", Status);
+		}
+
+		[Fact]
+		public void CheckAllAndNone()
+		{
+			Click("selectAllMenu");
+			Assert.Equal(FontList.Items.Count, FontList.CheckedItems.Count);
+
+			Click("unSelectAllMenu");
+			Assert.Empty(FontList.CheckedItems);
+		}
+
+		[Fact]
+		public void SampleTextFollowsTheSelectedFontWhileTheOptionIsOn()
+		{
+			TextBox textInput = Field<TextBox>("textInput");
+
+			Click("useFontMenu");
+			Assert.True(Field<MenuItem>("useFontMenu").Checked);
+			Assert.Equal(FontList.Items[0].Text, textInput.Font.Name);
+
+			FontList.Items[0].Selected = false;
+			FontList.Items[1].Selected = true;
+			Field<NumericUpDown>("fontSizeFrom").Value = 12;
+			Application.DoEvents();
+			Assert.Equal(FontList.Items[1].Text, textInput.Font.Name);
+			Assert.Equal(12f, textInput.Font.Size);
+
+			Click("useFontMenu");
+			Assert.False(Field<MenuItem>("useFontMenu").Checked);
+			Assert.Equal(window.Font, textInput.Font);
+		}
+
+		[Fact]
+		public void ReportHasAHeadingAndASampleInItsFontForEachFontStyleAndSize()
+		{
+			Generate(2, 10, 11, 1, "regular", "bold");
+
+			string first = FontList.Items[0].Text, second = FontList.Items[1].Text;
+			Assert.Equal(new[] {
+				first + " - Regular(10)", first + " - Regular(11)", first + " - Bold(10)", first + " - Bold(11)",
+				second + " - Regular(10)", second + " - Regular(11)", second + " - Bold(10)", second + " - Bold(11)" }, Headings());
+			Assert.Contains("Sample\n\n" + second, Result.Text);
+			Assert.Equal("生成が完了しました。", Status);
+			Assert.True(Field<MenuItem>("executeMenu").Enabled);
+			Assert.False(Field<MenuItem>("cancelMenu").Enabled);
+
+			Result.Select(Result.Text.LastIndexOf("Sample"), 6);
+			Assert.Equal(second, Result.SelectionFont.Name);
+			Assert.Equal(11f, Result.SelectionFont.Size);
+			Assert.Equal(FontStyle.Bold, Result.SelectionFont.Style);
+		}
+
+		[Fact]
+		public void ReportSizesRunFromByStepUpToTo()
+		{
+			Generate(1, 10, 15, 2, "bolditalic");
+
+			Assert.Equal(new[] { "10", "12", "14" }, Headings().Select(h => h.Split('(')[1].TrimEnd(')')));
+			Assert.All(Headings(), h => Assert.Contains(" - Bold, Italic(", h));
+		}
+
+		[Fact]
+		public void ReportIsEmptyWithNoFontCheckedOrFromAboveTo()
+		{
+			Generate(0, 10, 12, 1, "regular");
+			Assert.Equal("", Result.Text);
+			Assert.Equal("生成が完了しました。", Status);
+
+			Generate(1, 20, 10, 1, "regular");
+			Assert.Empty(Headings());
+			Assert.Equal("生成が完了しました。", Status);
+		}
+
+		[Fact]
+		public void CancelStopsARunThatWouldNotEndByItself()
+		{
+			bool executeEnabled = true, cancelEnabled = false;
+			int changes = 0;
+			// A step of 0 never passes the "to" size, so only the cancel ends this run.
+			Result.TextChanged += delegate
+			{
+				if (++changes == 5)
+				{
+					executeEnabled = Field<MenuItem>("executeMenu").Enabled;
+					cancelEnabled = Field<MenuItem>("cancelMenu").Enabled;
+					Click("cancelMenu");
+				}
+			};
+
+			Generate(2, 10, 20, 0, "regular");
+
+			Assert.False(executeEnabled);
+			Assert.True(cancelEnabled);
+			Assert.Equal("生成を中止しました。", Status);
+			Assert.True(Field<MenuItem>("executeMenu").Enabled);
+			Assert.DoesNotContain(FontList.Items[1].Text + " - ", Result.Text);
+		}
+	}
+}
