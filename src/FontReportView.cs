@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
@@ -14,62 +15,75 @@ namespace Zalbemex.Tools.FontReports
 		// 描けなかった最初の文字の位置を返す
 		public int Print(int charFrom, int charTo, PrintPageEventArgs e)
 		{
-			Rectangle bounds = e.MarginBounds;
+			// Drawn in points, with fonts sized in page units: Mono's printer graphics place text as
+			// if in points whatever the page unit, and draw point-sized fonts a third too large.
+			e.Graphics.PageUnit = GraphicsUnit.Point;
+			RectangleF bounds = new RectangleF(e.MarginBounds.X * 0.72f, e.MarginBounds.Y * 0.72f, e.MarginBounds.Width * 0.72f, e.MarginBounds.Height * 0.72f);
 			string text = this.Text;
 			int selectionStart = this.SelectionStart;
 			int selectionLength = this.SelectionLength;
 			float y = bounds.Top;
 			int index = charFrom;
 
-			while (index < charTo)
+			using (StringFormat format = new StringFormat(StringFormatFlags.NoWrap | StringFormatFlags.MeasureTrailingSpaces))
+			using (Brush brush = new SolidBrush(this.ForeColor))
 			{
-				// The line runs up to and including its newline, whose font sets the height of
-				// an empty line.
-				int newline = text.IndexOf('\n', index, charTo - index);
-				int lineEnd = (newline < 0) ? charTo : newline + 1;
-
-				Font[] fonts = new Font[lineEnd - index];
-				float height = 0;
-				for (int i = index; i < lineEnd; i++)
+				while (index < charTo)
 				{
-					this.Select(i, 1);
-					fonts[i - index] = (this.SelectionFont != null) ? this.SelectionFont : this.Font;
-					height = Math.Max(height, fonts[i - index].GetHeight(e.Graphics));
-				}
+					// A line runs up to and including its newline, whose font gives an empty line
+					// its height.
+					int newline = text.IndexOf('\n', index, charTo - index);
+					int lineEnd = (newline < 0) ? charTo : newline + 1;
 
-				// A line that is taller than the whole page is still printed, clipped, so that
-				// every page moves on.
-				if (bounds.Bottom < y + height && bounds.Top < y)
-				{
-					break;
-				}
-
-				float x = bounds.Left;
-				int run = index;
-				while (run < lineEnd && text[run] != '\n')
-				{
-					Font font = fonts[run - index];
-					int runEnd = run + 1;
-					while (runEnd < lineEnd && text[runEnd] != '\n' && fonts[runEnd - index].Equals(font))
+					// The line is cut into runs of one font each.
+					List<int> runStarts = new List<int>();
+					List<Font> fonts = new List<Font>();
+					for (int i = index; i < lineEnd; i++)
 					{
-						runEnd++;
+						this.Select(i, 1);
+						if (fonts.Count == 0 || !this.SelectionFont.Equals(fonts[fonts.Count - 1]))
+						{
+							runStarts.Add(i);
+							fonts.Add(this.SelectionFont);
+						}
+					}
+					runStarts.Add(lineEnd);
+
+					string[] parts = new string[fonts.Count];
+					Font[] pageFonts = new Font[fonts.Count];
+					SizeF[] sizes = new SizeF[fonts.Count];
+					float height = 0;
+					for (int run = 0; run < fonts.Count; run++)
+					{
+						parts[run] = text.Substring(runStarts[run], runStarts[run + 1] - runStarts[run]).TrimEnd('\n');
+						pageFonts[run] = new Font(fonts[run].FontFamily, fonts[run].SizeInPoints, fonts[run].Style, GraphicsUnit.World);
+						sizes[run] = e.Graphics.MeasureString((parts[run].Length > 0) ? parts[run] : " ", pageFonts[run], PointF.Empty, format);
+						height = Math.Max(height, sizes[run].Height);
 					}
 
-					string part = text.Substring(run, runEnd - run);
-					RectangleF layout = new RectangleF(x, y, Math.Max(0, bounds.Right - x), Math.Min(height, bounds.Bottom - y));
-					using (StringFormat format = new StringFormat(StringFormat.GenericTypographic))
-					using (Brush brush = new SolidBrush(this.ForeColor))
+					// A line that is taller than the whole page is still printed, so that every page
+					// moves on.
+					bool fits = y + height <= bounds.Bottom || y == bounds.Top;
+					float x = bounds.Left;
+					for (int run = 0; run < fonts.Count; run++)
 					{
-						format.FormatFlags |= StringFormatFlags.NoWrap | StringFormatFlags.MeasureTrailingSpaces;
-						// Runs share the line's top, each one drawn in its own font.
-						e.Graphics.DrawString(part, font, brush, layout, format);
-						x += e.Graphics.MeasureString(part, font, PointF.Empty, format).Width;
+						if (fits)
+						{
+							// Drawn at a point, not into a rectangle: Mono's printer graphics clip away
+							// text laid out in one.
+							e.Graphics.DrawString(parts[run], pageFonts[run], brush, x, y, format);
+							x += sizes[run].Width;
+						}
+						pageFonts[run].Dispose();
 					}
-					run = runEnd;
-				}
 
-				y += height;
-				index = lineEnd;
+					if (!fits)
+					{
+						break;
+					}
+					y += height;
+					index = lineEnd;
+				}
 			}
 
 			this.Select(selectionStart, selectionLength);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Drawing.Text;
@@ -213,6 +214,65 @@ namespace Zalbemex.Tools.FontReports.Tests
 			Assert.Equal("生成を中止しました。", Status);
 			Assert.True(Field<MenuItem>("executeMenu").Enabled);
 			Assert.DoesNotContain(FontList.Items[1].Text + " - ", Result.Text);
+		}
+	
+		// Prints through the window's own document into a preview; returns where each page ended.
+		private List<int> PrintPreview(PreviewPrintController preview)
+		{
+			List<int> pageEnds = new List<int>();
+			PrintDocument document = Field<PrintDocument>("printDocument");
+			document.PrintPage += delegate { pageEnds.Add(Field<int>("_checkPrint")); };
+			document.PrintController = preview;
+			document.Print();
+			return pageEnds;
+		}
+
+		[Fact]
+		public void PrintingALongReportGoesOnPageByPageToTheEnd()
+		{
+			Generate(3, 10, 40, 1, "regular");
+			PreviewPrintController preview = new PreviewPrintController();
+
+			List<int> pageEnds = PrintPreview(preview);
+
+			Assert.True(1 < pageEnds.Count);
+			Assert.Equal(pageEnds.Distinct().OrderBy(end => end), pageEnds);
+			Assert.Equal(Result.TextLength, pageEnds.Last());
+			// The last page holds the largest samples, drawn in their own size: some line is inked
+			// over more than 0.3 inch, taller than any line in the box's own font.
+			Bitmap page = (Bitmap)preview.GetPreviewPageInfo().Last().Image;
+			int inkedRun = 0, tallestRun = 0;
+			for (int y = 0; y < page.Height; y++)
+			{
+				bool inked = Enumerable.Range(0, page.Width / 2).Any(x => page.GetPixel(x, y).GetBrightness() < 0.5f);
+				inkedRun = inked ? inkedRun + 1 : 0;
+				tallestRun = Math.Max(tallestRun, inkedRun);
+			}
+			Assert.True(page.Height * 3 / 110 < tallestRun);
+		}
+
+		[Fact]
+		public void PrintingAnEmptyReportGivesOnePage()
+		{
+			Generate(0, 10, 40, 1, "regular");
+
+			Assert.Equal(new[] { 0 }, PrintPreview(new PreviewPrintController()));
+		}
+
+		[Fact]
+		public void SavedReportIsRtfNamingItsFonts()
+		{
+			// The name that the save dialog offers: Mono writes RTF for names ending in .rtf.
+			string path = Path.Combine(Path.GetTempPath(), "フォントレポート.rtf");
+			Generate(2, 10, 10, 1, "regular");
+
+			Result.SaveFile(path);
+
+			string rtf = File.ReadAllText(path);
+			File.Delete(path);
+			Assert.StartsWith(@"{\rtf", rtf);
+			Assert.Contains(FontList.Items[0].Text, rtf);
+			Assert.Contains(FontList.Items[1].Text, rtf);
 		}
 	}
 }
