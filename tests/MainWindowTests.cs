@@ -274,5 +274,16 @@ namespace Zalbemex.Tools.FontReports.Tests
 			Assert.Contains(FontList.Items[0].Text, rtf);
 			Assert.Contains(FontList.Items[1].Text, rtf);
 		}
+	
+		[Fact]
+		public void HelpFindsTheReadmeAndTheProductName()
+		{
+			// The path that readmeMenu_Click builds, and the attributes behind the About box's
+			// Application.ProductName and ProductVersion.
+			Assembly program = typeof(MainWindow).Assembly;
+			Assert.True(File.Exists(Path.GetDirectoryName(program.Location) + @"\readme.txt"));
+			Assert.Equal("MM Font Reports", program.GetCustomAttribute<AssemblyProductAttribute>().Product);
+			Assert.Equal("1.0.0", program.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion);
+		}
 	}
 }
