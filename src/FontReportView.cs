@@ -41,10 +41,11 @@ namespace Zalbemex.Tools.FontReports
 					for (int i = index; i < lineEnd; i++)
 					{
 						this.Select(i, 1);
-						if (fonts.Count == 0 || !this.SelectionFont.Equals(fonts[fonts.Count - 1]))
+						Font font = this.SelectionFont;
+						if (fonts.Count == 0 || !font.Equals(fonts[fonts.Count - 1]))
 						{
 							runStarts.Add(i);
-							fonts.Add(this.SelectionFont);
+							fonts.Add(font);
 						}
 					}
 					runStarts.Add(lineEnd);
