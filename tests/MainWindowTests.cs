@@ -8,7 +8,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
-using Zalbemex.Tools.FontReports;
 
 namespace Zalbemex.Tools.FontReports.Tests
 {
