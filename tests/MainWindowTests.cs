@@ -214,7 +214,7 @@ namespace Zalbemex.Tools.FontReports.Tests
 			Assert.True(Field<MenuItem>("executeMenu").Enabled);
 			Assert.DoesNotContain(FontList.Items[1].Text + " - ", Result.Text);
 		}
-	
+
 		// Prints through the window's own document into a preview; returns where each page ended.
 		private List<int> PrintPreview(PreviewPrintController preview)
 		{
@@ -273,7 +273,7 @@ namespace Zalbemex.Tools.FontReports.Tests
 			Assert.Contains(FontList.Items[0].Text, rtf);
 			Assert.Contains(FontList.Items[1].Text, rtf);
 		}
-	
+
 		[Fact]
 		public void HelpFindsTheReadmeAndTheProductName()
 		{
