@@ -9,7 +9,9 @@ fi
 
 if [ -z "$DISPLAY" ]; then
 	export DISPLAY=:99
-	if [ ! -e /tmp/.X11-unix/X99 ]; then
+	# A lock and socket left by an Xvfb that has since ended (or is a zombie) are no display.
+	if ! ps -o stat= -p $(cat /tmp/.X99-lock 2>/dev/null) 2>/dev/null | grep -qv Z; then
+		rm -f /tmp/.X99-lock /tmp/.X11-unix/X99
 		Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 &
 		for i in $(seq 50); do [ -e /tmp/.X11-unix/X99 ] && break; sleep 0.1; done
 	fi
