@@ -1073,6 +1073,9 @@ namespace Zalbemex.Tools.FontReports
 
 			if (printDialog.ShowDialog(this) == DialogResult.OK)
 			{
+				// New settings detach the dialog from the document, so the printer and copies
+				// chosen in it are handed to the document here.
+				printDocument.PrinterSettings = printDialog.PrinterSettings;
 				printDocument.Print();
 			}
 		}

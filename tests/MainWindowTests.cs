@@ -215,14 +215,15 @@ namespace Zalbemex.Tools.FontReports.Tests
 			Assert.DoesNotContain(FontList.Items[1].Text + " - ", Result.Text);
 		}
 
-		// Prints through the window's own document into a preview; returns where each page ended.
-		private List<int> PrintPreview(PreviewPrintController preview)
+		// Prints through the window's own document into a preview, by print or else by the
+		// document's Print; returns where each page ended.
+		private List<int> PrintPreview(PreviewPrintController preview, Action print = null)
 		{
 			List<int> pageEnds = new List<int>();
 			PrintDocument document = Field<PrintDocument>("printDocument");
 			document.PrintPage += delegate { pageEnds.Add(Field<int>("_checkPrint")); };
 			document.PrintController = preview;
-			document.Print();
+			(print ?? document.Print)();
 			return pageEnds;
 		}
 
@@ -231,9 +232,20 @@ namespace Zalbemex.Tools.FontReports.Tests
 		{
 			Generate(3, 10, 40, 1, "regular");
 			PreviewPrintController preview = new PreviewPrintController();
+			Timer choose = new Timer { Interval = 100 };
+			// In the print menu's dialog, 2 copies are chosen and OK is pressed.
+			choose.Tick += delegate
+			{
+				choose.Dispose();
+				Form dialog = Application.OpenForms.Cast<Form>().Single(form => form != window);
+				dialog.Controls.Cast<Control>().SelectMany(box => box.Controls.Cast<Control>()).OfType<NumericUpDown>().Single().Value = 2;
+				((Button)dialog.AcceptButton).PerformClick();
+			};
+			choose.Start();
 
-			List<int> pageEnds = PrintPreview(preview);
+			List<int> pageEnds = PrintPreview(preview, () => Click("printMenu"));
 
+			Assert.Equal(2, Field<PrintDocument>("printDocument").PrinterSettings.Copies);
 			Assert.True(1 < pageEnds.Count);
 			Assert.Equal(pageEnds.Distinct().OrderBy(end => end), pageEnds);
 			Assert.Equal(Result.TextLength, pageEnds.Last());
