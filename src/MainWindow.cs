@@ -339,6 +339,11 @@ namespace Zalbemex.Tools.FontReports
 																		 0,
 																		 0,
 																		 0});
+			this.fontSizeStep.Minimum = new System.Decimal(new int[] {
+																		 1,
+																		 0,
+																		 0,
+																		 0});
 			this.fontSizeStep.Name = "fontSizeStep";
 			this.fontSizeStep.Size = new System.Drawing.Size(36, 19);
 			this.fontSizeStep.TabIndex = 1;
@@ -795,8 +800,7 @@ namespace Zalbemex.Tools.FontReports
 			this.Location = Config.Location;
 			this.Size = Config.Size;
 			this.textInput.Text = Config.Text;
-			// NumericUpDown throws if the stored value is outside its range of 1 to 80 (0 to 80
-			// for the step).
+			// NumericUpDown throws if the stored value is outside its range of 1 to 80.
 			this.fontSizeFrom.Value = Config.FontSizeFrom;
 			this.fontSizeTo.Value = Config.FontSizeTo;
 			this.fontSizeStep.Value = Config.FontSizeStep;
@@ -970,9 +974,8 @@ namespace Zalbemex.Tools.FontReports
 
 		private void CreateFontPreview(FontFamily fontFamily, string fontName, string text, float fontSizeFrom, float fontSizeTo, float fontSizeStep, FontStyle style)
 		{
-			// The step control allows 0, and a step of 0 never moves size past fontSizeTo, so the
-			// loop then runs until cancelled. When fontSizeFrom is above fontSizeTo the loop body
-			// never runs and the style adds nothing.
+			// The step control's minimum of 1 brings size past fontSizeTo, so the loop ends. When
+			// fontSizeFrom is above fontSizeTo the loop body never runs and the style adds nothing.
 			for (float size = fontSizeFrom; size <= fontSizeTo; size += fontSizeStep)
 			{
 				if (ReportCancel)

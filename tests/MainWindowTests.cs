@@ -176,6 +176,13 @@ namespace Zalbemex.Tools.FontReports.Tests
 
 			Assert.Equal(new[] { "10", "12", "14" }, Headings().Select(h => h.Split('(')[1].TrimEnd(')')));
 			Assert.All(Headings(), h => Assert.Contains(" - Bold, Italic(", h));
+
+			// A step typed as 0 is raised to the control's minimum of 1, so the run still ends at
+			// "to"; the cancel only ends a run that would not end by itself.
+			Result.TextChanged += delegate { if (20 < Headings().Length) Click("cancelMenu"); };
+			Field<NumericUpDown>("fontSizeStep").Text = "0";
+			Click("executeMenu");
+			Assert.Equal(new[] { "10", "11", "12", "13", "14", "15" }, Headings().Select(h => h.Split('(')[1].TrimEnd(')')));
 		}
 
 		[Fact]
@@ -191,11 +198,11 @@ namespace Zalbemex.Tools.FontReports.Tests
 		}
 
 		[Fact]
-		public void CancelStopsARunThatWouldNotEndByItself()
+		public void CancelStopsARun()
 		{
 			bool executeEnabled = true, cancelEnabled = false;
 			int changes = 0;
-			// A step of 0 never passes the "to" size, so only the cancel ends this run.
+			// Each run would write 80 sizes of two fonts; it is stopped at the third size.
 			Result.TextChanged += delegate
 			{
 				if (++changes == 5)
@@ -206,7 +213,7 @@ namespace Zalbemex.Tools.FontReports.Tests
 				}
 			};
 
-			Generate(2, 10, 20, 0, "regular");
+			Generate(2, 1, 80, 1, "regular");
 
 			Assert.False(executeEnabled);
 			Assert.True(cancelEnabled);
