@@ -821,6 +821,10 @@ namespace Zalbemex.Tools.FontReports
 		// ウィンドウが閉じた時に呼ばれる
 		private void MainWindow_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
+			// Stops a report still being generated, so its loop does not run on in the closed
+			// window.
+			ReportCancel = true;
+
 			// Returning to Normal before reading Location and Size stores the restored bounds
 			// rather than the maximized or minimized ones.
 			this.WindowState = FormWindowState.Normal;

@@ -198,10 +198,11 @@ namespace Zalbemex.Tools.FontReports.Tests
 		}
 
 		[Fact]
-		public void CancelStopsARun()
+		public void CancelOrClosingTheWindowStopsARun()
 		{
 			bool executeEnabled = true, cancelEnabled = false;
 			int changes = 0;
+			Action stop = () => Click("cancelMenu");
 			// Each run would write 80 sizes of two fonts; it is stopped at the third size.
 			Result.TextChanged += delegate
 			{
@@ -209,7 +210,7 @@ namespace Zalbemex.Tools.FontReports.Tests
 				{
 					executeEnabled = Field<MenuItem>("executeMenu").Enabled;
 					cancelEnabled = Field<MenuItem>("cancelMenu").Enabled;
-					Click("cancelMenu");
+					stop();
 				}
 			};
 
@@ -220,6 +221,12 @@ namespace Zalbemex.Tools.FontReports.Tests
 			Assert.Equal("生成を中止しました。", Status);
 			Assert.True(Field<MenuItem>("executeMenu").Enabled);
 			Assert.DoesNotContain(FontList.Items[1].Text + " - ", Result.Text);
+
+			changes = 0;
+			stop = window.Close;
+			Generate(2, 1, 80, 1, "regular");
+			Assert.True(window.IsDisposed);
+			Assert.DoesNotContain(" - Regular(4)", Result.Text);
 		}
 
 		// Prints through the window's own document into a preview, by print or else by the
