@@ -20,7 +20,7 @@ namespace Zalbemex.Tools.FontReports
             set { _location = value; }
         }
 
-        private Size _size;
+        private Size _size = new Size(672, 448);
  
         public Size Size
         {
@@ -36,7 +36,7 @@ namespace Zalbemex.Tools.FontReports
             set { _text = value; }
         }
 
-        private decimal _fontSizeFrom;
+        private decimal _fontSizeFrom = 30;
  
         public decimal FontSizeFrom
         {
@@ -44,7 +44,7 @@ namespace Zalbemex.Tools.FontReports
             set { _fontSizeFrom = value; }
         }
 
-        private decimal _fontSizeTo;
+        private decimal _fontSizeTo = 30;
  
         public decimal FontSizeTo
         {
@@ -52,7 +52,7 @@ namespace Zalbemex.Tools.FontReports
             set { _fontSizeTo = value; }
         }
 
-        private decimal _fontSizeStep;
+        private decimal _fontSizeStep = 1;
  
         public decimal FontSizeStep
         {
@@ -92,7 +92,7 @@ namespace Zalbemex.Tools.FontReports
             set { _boldItalic = value; }
         }
 
-        private int _setupAreaWidth;
+        private int _setupAreaWidth = 232;
  
         public int SetupAreaWidth
         {
@@ -100,7 +100,7 @@ namespace Zalbemex.Tools.FontReports
             set { _setupAreaWidth = value; }
         }
 
-        private int _textInputAreaHeight;
+        private int _textInputAreaHeight = 216;
  
         public int TextInputAreaHeight
         {
@@ -108,7 +108,7 @@ namespace Zalbemex.Tools.FontReports
             set { _textInputAreaHeight = value; }
         }
 
-        private int _fontNameHeaderWidth;
+        private int _fontNameHeaderWidth = 195;
  
         public int FontNameHeaderWidth
         {
@@ -141,16 +141,15 @@ namespace Zalbemex.Tools.FontReports
             try
             {
                 XmlSerializer deserializer = new XmlSerializer(typeof(Configurations));
-                FileStream fileStream = new FileStream(FilePath, FileMode.Open);
-
-                configuration = (Configurations)deserializer.Deserialize(fileStream);
-
-                fileStream.Close();
+                using (FileStream fileStream = new FileStream(FilePath, FileMode.Open))
+                {
+                    configuration = (Configurations)deserializer.Deserialize(fileStream);
+                }
             }
             catch
             {
-                // Any failure, such as a missing file or malformed XML, yields all defaults: zero
-                // sizes, steps and widths, false flags, and null Text.
+                // Any failure, such as a missing file or malformed XML, yields all defaults: the
+                // window's own layout and sizes of 30 to 30 by 1, false flags, and null Text.
                 configuration = new Configurations();
             }
 
@@ -162,11 +161,10 @@ namespace Zalbemex.Tools.FontReports
             XmlSerializer serializer = new XmlSerializer(typeof(Configurations));
             // FileMode.Create replaces an existing file. Unlike loading, errors here reach the
             // caller.
-            FileStream fileStream = new FileStream(FilePath, FileMode.Create);
-
-            serializer.Serialize(fileStream, config);
-
-            fileStream.Close();
+            using (FileStream fileStream = new FileStream(FilePath, FileMode.Create))
+            {
+                serializer.Serialize(fileStream, config);
+            }
         }
     }
 }

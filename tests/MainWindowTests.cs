@@ -83,6 +83,15 @@ namespace Zalbemex.Tools.FontReports.Tests
 			Assert.Equal(regularFamilies, FontList.Items.Count);
 			Assert.True(FontList.Items[0].Selected);
 			Assert.Equal(regularFamilies + " 個のフォント", Status);
+
+			// A config.xml that cannot be read gives the defaults, which the window takes.
+			File.WriteAllText(ConfigPath, "<Configurations>");
+			using (MainWindow next = new MainWindow())
+			{
+				next.Show();
+				Assert.Equal(30m, Field<NumericUpDown>("fontSizeFrom", next).Value);
+				Assert.Equal(1m, Field<NumericUpDown>("fontSizeStep", next).Value);
+			}
 		}
 
 		[Fact]
