@@ -1186,8 +1186,14 @@ namespace Zalbemex.Tools.FontReports
 		private void doUsingFont()
 		{
 			// Resets to the form font first, so turning the option off, or having no selection,
-			// returns the text box to normal.
+			// returns the text box to normal. A font made below for an earlier selection is then
+			// no longer used, and is released.
+			Font usedFont = textInput.Font;
 			textInput.Font = this.Font;
+			if (usedFont != this.Font)
+			{
+				usedFont.Dispose();
+			}
 
 			// fontSizeFrom has a minimum of 1, so the size check passes on any value the control
 			// accepts.
