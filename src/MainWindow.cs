@@ -63,7 +63,7 @@ namespace Zalbemex.Tools.FontReports
 		private System.Windows.Forms.MenuItem contextMenuBar1;
 		private System.Windows.Forms.MenuItem selectAllContextMenu;
 		private System.Windows.Forms.MenuItem unSelectAllContextMenu;
-		private System.Windows.Forms.MenuItem menuItem4;
+		private System.Windows.Forms.MenuItem menuBar2;
 		private System.Windows.Forms.PrintDialog printDialog;
 		private System.Drawing.Printing.PrintDocument printDocument;
 		private System.Windows.Forms.PrintPreviewDialog printPreviewDialog;
@@ -166,7 +166,7 @@ namespace Zalbemex.Tools.FontReports
 			this.menuBar1 = new System.Windows.Forms.MenuItem();
 			this.printMenu = new System.Windows.Forms.MenuItem();
 			this.printPreviewMenu = new System.Windows.Forms.MenuItem();
-			this.menuItem4 = new System.Windows.Forms.MenuItem();
+			this.menuBar2 = new System.Windows.Forms.MenuItem();
 			this.exitMenu = new System.Windows.Forms.MenuItem();
 			this.fontMenu = new System.Windows.Forms.MenuItem();
 			this.reloadMenu = new System.Windows.Forms.MenuItem();
@@ -503,7 +503,7 @@ namespace Zalbemex.Tools.FontReports
 																					 this.menuBar1,
 																					 this.printMenu,
 																					 this.printPreviewMenu,
-																					 this.menuItem4,
+																					 this.menuBar2,
 																					 this.exitMenu});
 			this.fileMenu.Text = "ファイル(&F)";
 			// 
@@ -533,10 +533,10 @@ namespace Zalbemex.Tools.FontReports
 			this.printPreviewMenu.Text = "印刷プレビュー(&V)...";
 			this.printPreviewMenu.Click += new System.EventHandler(this.printPreviewMenu_Click);
 			// 
-			// menuItem4
+			// menuBar2
 			// 
-			this.menuItem4.Index = 4;
-			this.menuItem4.Text = "-";
+			this.menuBar2.Index = 4;
+			this.menuBar2.Text = "-";
 			// 
 			// exitMenu
 			// 
