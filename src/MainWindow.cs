@@ -1199,7 +1199,7 @@ namespace Zalbemex.Tools.FontReports
 			// accepts.
 			if (this.useFontMenu.Checked
 				&& 0 < fontList.SelectedItems.Count
-				&& (decimal)0 < fontSizeFrom.Value)
+				&& 0 < fontSizeFrom.Value)
 			{
 				textInput.Font = new Font((FontFamily)fontList.SelectedItems[0].Tag, (float)this.fontSizeFrom.Value, FontStyle.Regular);
 			}
